@@ -632,6 +632,8 @@ namespace LightPenIII
                 this.btn_Mouse_Click(null, null);
                 VToHToolbarSync();
             }
+            // The whiteboard buttons of both bars stay checked alike.
+            btn_WhiteBoard.IsChecked = btn_WhiteBoardHor.IsChecked = b_WhiteBoardFlag;
         }
         /// <summary>
         /// 截取背景-點擊

@@ -573,11 +573,19 @@ namespace LightPenIII
 
         private void btn_Spotlight_Click(object sender, RoutedEventArgs e)
         {
+            StartTool("SpotLight.exe");
+        }
+
+        /// <summary>
+        /// Starts the spotlight or curtain tool.
+        /// </summary>
+        private void StartTool(string exeName)
+        {
             GetOsInfo getInfo = new GetOsInfo();
 
-            // The spotlight tool is started only if its executable sits in the application's
-            // startup folder. Otherwise the click does nothing.
-            if (File.Exists(System.Windows.Forms.Application.StartupPath + "\\SpotLight.exe"))
+            // The tool is started only if its executable sits in the application's startup
+            // folder. Otherwise the click does nothing.
+            if (File.Exists(System.Windows.Forms.Application.StartupPath + "\\" + exeName))
             {
                 // The spotlight and curtain buttons are disabled before launch so that a second
                 // click cannot start another copy.
@@ -589,8 +597,8 @@ namespace LightPenIII
                 {
                     System.Threading.Thread.Sleep(200);
                 }
-                //Open SpotLight
-                ProcessStartInfo Info = new ProcessStartInfo(System.Windows.Forms.Application.StartupPath + "\\SpotLight.exe");
+                //Open the tool
+                ProcessStartInfo Info = new ProcessStartInfo(System.Windows.Forms.Application.StartupPath + "\\" + exeName);
                 Info.CreateNoWindow = false;
                 Info.UseShellExecute = true;
                 Process myProcess = Process.Start(Info);
