@@ -248,9 +248,8 @@ namespace LightPenIII
             pMove = args.GetPosition(inkCanv_draw);
 
             // Only X is clamped, to one less than the screen width; Y passes through. On an
-            // extended window every non-primary screen is checked in turn, so with several of them
-            // X ends up clamped to the narrowest one. For example, 1920 wide gives at most X =
-            // 1919.
+            // extended window that is the first non-primary screen, the one the window is on. For
+            // example, 1920 wide gives at most X = 1919.
             if (ExtWindowflag)
             {
                 foreach (var scrn in System.Windows.Forms.Screen.AllScreens)
@@ -261,6 +260,7 @@ namespace LightPenIII
                         {
                             pMove.X = scrn.Bounds.Width - 1;
                         }
+                        break;
                     }
                 }
             }

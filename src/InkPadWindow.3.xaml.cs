@@ -19,9 +19,8 @@ namespace LightPenIII
         /// </summary>
         private void btn_Save_Click(object sender, RoutedEventArgs args)
         {
-            // When this flag is set, only non-primary screens are captured. The whole save flow
-            // below (capture, dialog, restore) runs once per non-primary screen, so with two extra
-            // screens the user sees two save dialogs.
+            // When this flag is set, the first non-primary screen, the one the window is on, is
+            // captured. The whole save flow below (capture, dialog, restore) runs once for it.
             if (ExtWindowflag == true)
             {
                 foreach (System.Windows.Forms.Screen s in System.Windows.Forms.Screen.AllScreens)
@@ -67,6 +66,7 @@ namespace LightPenIII
                         System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(s.Bounds.Width, s.Bounds.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
                         System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bitmap);
                         g.CopyFromScreen(s.Bounds.X, s.Bounds.Y, 0, 0, s.Bounds.Size, System.Drawing.CopyPixelOperation.SourceCopy);
+                        g.Dispose();
                         MemoryStream ms = new MemoryStream();
                         bitmap.Save(ms, System.Drawing.Imaging.ImageFormat.Bmp);
                         BitmapImage bigImage = new BitmapImage();
@@ -234,6 +234,7 @@ namespace LightPenIII
                         }
                         TimerClock.IsEnabled = true;
                         TimerClock.Start();         //計時器重新開啟
+                        break;
                     }
                 }
             }
@@ -276,6 +277,7 @@ namespace LightPenIII
                 System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width, System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
                 System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bitmap);
                 g.CopyFromScreen(System.Windows.Forms.Screen.PrimaryScreen.Bounds.X, System.Windows.Forms.Screen.PrimaryScreen.Bounds.Y, 0, 0, System.Windows.Forms.Screen.PrimaryScreen.Bounds.Size, System.Drawing.CopyPixelOperation.SourceCopy);
+                g.Dispose();
                 MemoryStream ms = new MemoryStream();
                 bitmap.Save(ms, System.Drawing.Imaging.ImageFormat.Bmp);
                 BitmapImage bigImage = new BitmapImage();
@@ -441,8 +443,8 @@ namespace LightPenIII
             }
             if (os1.getOSLegacy().ToString() == "XP")
                 Topmost = false;
-            // The window is minimized once before the loop and restored inside it, after each
-            // screen is captured.
+            // The window is minimized once before the loop and restored inside it, after the first
+            // non-primary screen, the one the window is on, is captured.
             if (b_WhiteBoardFlag == false)
             {
                 this.WindowState = System.Windows.WindowState.Minimized;
@@ -456,6 +458,7 @@ namespace LightPenIII
                     System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(s.Bounds.Width, s.Bounds.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
                     System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bitmap);
                     g.CopyFromScreen(s.Bounds.X, s.Bounds.Y, 0, 0, s.Bounds.Size, System.Drawing.CopyPixelOperation.SourceCopy);
+                    g.Dispose();
                     MemoryStream ms = new MemoryStream();
                     bitmap.Save(ms, System.Drawing.Imaging.ImageFormat.Bmp);
                     BitmapImage bigImage = new BitmapImage();
@@ -504,7 +507,7 @@ namespace LightPenIII
                         inkCanv_draw.EditingMode = InkCanvasStatus.EditingMode;
                         MessageBox.Show(ex.Message, Title);
                     }
-                    // This restore runs after each screen, whether the write succeeded or not.
+                    // This restore runs after the capture, whether the write succeeded or not.
                     inkCanvBg.Source = null; //清除白板背景
                     inkCanv_draw.EditingMode = InkCanvasStatus.EditingMode;
                     if ((InkCanvasStatus.EditingMode == InkCanvasEditingMode.None) && (DropShape == false)) //組合按下且非繪圖模式
@@ -515,6 +518,7 @@ namespace LightPenIII
 
                     if (os1.getOSLegacy().ToString() == "XP")
                         Topmost = true;
+                    break;
                 }
             }
         }
@@ -665,11 +669,14 @@ namespace LightPenIII
                 {
                     b_WhiteBoardBackgroundFlag = true;
                     // A relative path is accepted by the Uri as well as an absolute one.
-                    BGimage = new BitmapImage(new Uri(dlg.FileName, UriKind.RelativeOrAbsolute));
+                    BGimage = new BitmapImage();
+                    BGimage.BeginInit();
+                    BGimage.UriSource = new Uri(dlg.FileName, UriKind.RelativeOrAbsolute);
                     // The decode size is set to the primary screen size, whatever screen the
                     // window is on.
                     BGimage.DecodePixelWidth = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width;
                     BGimage.DecodePixelHeight = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height;
+                    BGimage.EndInit();
                     backgroundBrush = new System.Windows.Media.ImageBrush(BGimage);
                     // The brush is kept in backgroundBrush so toggling the whiteboard off and on
                     // restores this picture.

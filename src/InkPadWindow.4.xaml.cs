@@ -38,12 +38,18 @@ namespace LightPenIII
             btn_PenGreenHor.IsChecked = true;
             if (btn_PenBlue.IsChecked == true)
             btn_PenBlueHor.IsChecked = true;
-            // Only the red, green, blue, marker and width buttons are mirrored here; the mouse,
-            // drawing tool and eraser buttons are not touched by this method.
+            // The mouse, drawing tool and eraser buttons are mirrored as well, so the horizontal
+            // bar never keeps a pen checked while the canvas is in another mode.
             if (btn_MarkerPen.IsChecked == true)
             btn_MarkerPenHor.IsChecked = true;
             if (btn_PenWidth.IsChecked == true)
             btn_PenWidthHor.IsChecked = true;
+            if (btn_Mouse.IsChecked == true)
+            btn_MouseHor.IsChecked = true;
+            if (btn_DrawingTool.IsChecked == true)
+            btn_DrawingToolHor.IsChecked = true;
+            if (btn_Eraser.IsChecked == true)
+            btn_EraserHor.IsChecked = true;
 
             // Whiteboard mode: the page and its background icons replace the paging icons, and the
             // mouse and on-screen keyboard buttons are taken off the bar.

@@ -26,8 +26,8 @@ Main application class.
     {
         /// <summary>
         /// Toggles the drawing-tools popup. With ExtWindowflag set, the offsets are taken from the
-        /// bounds of each non-primary screen; otherwise they come from the primary screen size in
-        /// SystemParameters.
+        /// bounds of the first non-primary screen, the one the window is on; otherwise they come
+        /// from the primary screen size in SystemParameters.
         /// </summary>
         private void btn_DrawingTool_Click(object sender, RoutedEventArgs e)
         {
@@ -36,7 +36,7 @@ Main application class.
             {
                 
                 GetOsInfo osinfo;
-                // The body runs once for every screen that is not primary. Each pass does the same
+                // The body runs once, for the first screen that is not primary, and does the
                 // toggle and placement using that screen's Bounds.
                 foreach (System.Windows.Forms.Screen s in System.Windows.Forms.Screen.AllScreens)
                 {
@@ -153,7 +153,7 @@ Main application class.
                         {
                             popDrawingTool.IsOpen = false;
                         }
-
+                        break;
 
                     }
 

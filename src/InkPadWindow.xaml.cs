@@ -25,8 +25,8 @@ namespace LightPenIII
         // 畫筆線條寬度
         private void btn_PenWidth_Click(object sender, RoutedEventArgs e)
         {
-            // With an external display, the popup is positioned using the bounds of each
-            // non-primary screen. Otherwise the primary screen size is used.
+            // With an external display, the popup is positioned using the bounds of the first
+            // non-primary screen, the one the window is on. Otherwise the primary screen size is used.
             if (ExtWindowflag)
             {
                 foreach (System.Windows.Forms.Screen Screens in System.Windows.Forms.Screen.AllScreens)
@@ -130,7 +130,7 @@ namespace LightPenIII
                         // The palette is rebuilt on every click. This also removes any rotation
                         // adorner.
                         createGridOfColor();
-
+                        break;
                     }
                 }
             }
