@@ -2,9 +2,9 @@ namespace LightPenIII
 {
     /// <summary>
     /// The fields that the markup compiler would declare for the view: one for each x:Name in
-    /// InkPadWindow.xaml, of the type that Connect in InkPadWindow.4.xaml.cs casts it to. The
+    /// InkPadWindow.xaml, of the type that Connect in InkPadWindow.Wiring.cs casts it to. The
     /// generated InkPadWindow.g.cs is left out of the build (LightPenIII.csproj), since
-    /// InkPadWindow.4.xaml.cs holds the window's InitializeComponent and Connect.
+    /// InkPadWindow.Wiring.cs holds the window's InitializeComponent and Connect.
     /// </summary>
     public partial class InkPadWindow
     {

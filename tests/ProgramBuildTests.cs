@@ -13,7 +13,7 @@ namespace LightPenIII.Tests
 {
     /// <summary>
     /// WPF types do not load here, so these tests check the program's build: that the view
-    /// compiles to the connection ids that InkPadWindow.4.xaml.cs wires, and that the resources
+    /// compiles to the connection ids that InkPadWindow.Wiring.cs wires, and that the resources
     /// the code loads are built in.
     /// </summary>
     public class ProgramBuildTests
@@ -52,7 +52,7 @@ namespace LightPenIII.Tests
         [Fact]
         public void ViewCompilesToTheConnectionIdsThatConnectWires()
         {
-            var wired = ConnectCases(Path.Combine(ProgramDir, "InkPadWindow.4.xaml.cs"));
+            var wired = ConnectCases(Path.Combine(ProgramDir, "InkPadWindow.Wiring.cs"));
             var generated = ConnectCases(Path.Combine(ProgramDir, "obj", Configuration, "net48", "InkPadWindow.g.cs"));
 
             Assert.Equal(162, wired.Count);
