@@ -11,7 +11,7 @@ namespace LightPenIII
         /// Names the Windows release from Environment.OSVersion: "XP" for 5.x, "Vista" for 6.0,
         /// "7" for 6.1, "8" for 6.2, "8.1" for 6.3 and "10" for later ones.
         /// </summary>
-        public string getOSLegacy()
+        public string getOSName()
         {
             Version version = Environment.OSVersion.Version;
             if (version.Major <= 5)
@@ -38,7 +38,7 @@ namespace LightPenIII
         /// <summary>
         /// 64 on a 64-bit Windows, else 32.
         /// </summary>
-        public int getOSArchitectureLegacy()
+        public int getOSArchitecture()
         {
             return Environment.Is64BitOperatingSystem ? 64 : 32;
         }

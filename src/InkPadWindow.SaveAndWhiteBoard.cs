@@ -28,7 +28,7 @@ namespace LightPenIII
                     if (!s.Primary)
                     {
                         GetOsInfo os1 = new GetOsInfo();
-                        if (os1.getOSLegacy().ToString() != "Vista")
+                        if (os1.getOSName() != "Vista")
                         {
                             btn_OSK_Click(null, null);
                         }
@@ -52,7 +52,7 @@ namespace LightPenIII
                         {
                             inkCanv_draw.Select(null, null);
                         }
-                        if (os1.getOSLegacy().ToString() == "XP")
+                        if (os1.getOSName() == "XP")
                             Topmost = false;
                         if (b_WhiteBoardFlag == false)
                         {
@@ -99,8 +99,8 @@ namespace LightPenIII
 
                         // The on-screen keyboard window is looked up by its class name and shown
                         // with ShowWindow command 1 (SW_SHOWNORMAL).
-                        IntPtr key = NaWin32.FindWindow("OSKMainClass", null);
-                        NaWin32.ShowWindow(key, 1);
+                        IntPtr key = NativeWin32.FindWindow("OSKMainClass", null);
+                        NativeWin32.ShowWindow(key, 1);
                         Microsoft.Win32.SaveFileDialog dlg = new Microsoft.Win32.SaveFileDialog();
 
                         // The filter order sets FilterIndex: 1 jpg, 2 bmp, 3 png, 4 tiff, 5 gif, 6
@@ -220,7 +220,7 @@ namespace LightPenIII
 
                         // Topmost is turned back on only on XP, matching the earlier switch-off,
                         // which was also done only on XP.
-                        if (os1.getOSLegacy().ToString() == "XP")
+                        if (os1.getOSName() == "XP")
                             Topmost = true;
 
                         // Every process whose name starts with "osk" is killed, not only the
@@ -242,7 +242,7 @@ namespace LightPenIII
             {
                 // This branch is the same flow as above, done once for the primary screen only.
                 GetOsInfo os1 = new GetOsInfo();
-                if (os1.getOSLegacy().ToString() != "Vista")
+                if (os1.getOSName() != "Vista")
                 {
                     btn_OSK_Click(null, null);
                 }
@@ -266,7 +266,7 @@ namespace LightPenIII
                     // Clearing the selection keeps selection handles out of the rendered image.
                     inkCanv_draw.Select(null, null);
                 }
-                if (os1.getOSLegacy().ToString() == "XP")
+                if (os1.getOSName() == "XP")
                     Topmost = false;
                 if (b_WhiteBoardFlag == false)
                 {
@@ -298,8 +298,8 @@ namespace LightPenIII
                     this.WindowState = System.Windows.WindowState.Maximized;
                 }
 
-                IntPtr key = NaWin32.FindWindow("OSKMainClass", null);
-                NaWin32.ShowWindow(key, 1);
+                IntPtr key = NativeWin32.FindWindow("OSKMainClass", null);
+                NativeWin32.ShowWindow(key, 1);
                 Microsoft.Win32.SaveFileDialog dlg = new Microsoft.Win32.SaveFileDialog();
 
                 dlg.Filter = "Jpeg files (*.jpg)|*.jpg|Bitmap files (*.bmp)|*.bmp|Png files (*.png)|*.png|TIFF files (*.tiff)|*.tiff|Gif files (*.gif)|*.gif|Windows media photo files (*.wdp)|*.wdp|Ink Serialized Format (*.isf)|*.isf";
@@ -398,7 +398,7 @@ namespace LightPenIII
                     borderImage.Opacity = 0;
                 }
 
-                if (os1.getOSLegacy().ToString() == "XP")
+                if (os1.getOSName() == "XP")
                     Topmost = true;
 
                 // All "osk*" processes are killed after the save, including any that were started
@@ -421,7 +421,7 @@ namespace LightPenIII
         public void SaveBackGround()
         {
             GetOsInfo os1 = new GetOsInfo();
-            os1.getOSLegacy().ToString();
+            os1.getOSName();
             //取消前者繪圖 釋放Mouse
             ClickCount = 0;
             inkCanv_shape.Children.Remove(elips);
@@ -441,7 +441,7 @@ namespace LightPenIII
             {
                 inkCanv_draw.Select(null, null);
             }
-            if (os1.getOSLegacy().ToString() == "XP")
+            if (os1.getOSName() == "XP")
                 Topmost = false;
             // The window is minimized once before the loop and restored inside it, after the first
             // non-primary screen, the one the window is on, is captured.
@@ -516,7 +516,7 @@ namespace LightPenIII
                         borderImage.Opacity = 0;
                     }
 
-                    if (os1.getOSLegacy().ToString() == "XP")
+                    if (os1.getOSName() == "XP")
                         Topmost = true;
                     break;
                 }
@@ -570,7 +570,7 @@ namespace LightPenIII
                 GetOsInfo os1 = new GetOsInfo();
                 // On Vista the grid gets one more row in whiteboard mode (20) than outside it
                 // (19).
-                if (os1.getOSLegacy().ToString() == "Vista")
+                if (os1.getOSName() == "Vista")
                     UniGrid.Rows = 20;
 
                 btn_WhiteBoard_Icon.Source = new BitmapImage(new Uri(@"pack://application:,,,/resources/Icon/BTN_WBBack.png"));
@@ -607,7 +607,7 @@ namespace LightPenIII
             else
             {
                 GetOsInfo os1 = new GetOsInfo();
-                if (os1.getOSLegacy().ToString() == "Vista")
+                if (os1.getOSName() == "Vista")
                     UniGrid.Rows = 19;
 
                 btn_WhiteBoard_Icon.Source = new BitmapImage(new Uri(@"pack://application:,,,/resources/Icon/BTN_WB.png"));
@@ -628,7 +628,7 @@ namespace LightPenIII
                 btn_OSK.Visibility = Visibility.Visible;
 
                 // On Vista the keyboard button stays hidden even after it was made visible above.
-                if (os1.getOSLegacy().ToString() == "Vista")
+                if (os1.getOSName() == "Vista")
                     btn_OSK.Visibility = Visibility.Collapsed;  //暫時隱藏
 
                 // Leaving the whiteboard always switches into mouse mode and then syncs the

@@ -112,7 +112,7 @@ namespace LightPenIII
 
         private void TimerClock_Tick(object sender, EventArgs e)
         {
-            NaWin32.SetWindowPos(new WindowInteropHelper(this).Handle, HWND_TOPMOST, 0, 0, 0, 0, SWP_NOMOVE | SWP_NOSIZE);
+            NativeWin32.SetWindowPos(new WindowInteropHelper(this).Handle, HWND_TOPMOST, 0, 0, 0, 0, SWP_NOMOVE | SWP_NOSIZE);
         }
 
         /// <summary>

@@ -58,7 +58,7 @@ namespace LightPenIII
              GetOsInfo gOsinfoW=new GetOsInfo();
               // On Vista the grid gets one more column in whiteboard mode (19) than in transparent
               // mode (18), since the keyboard button is hidden there in both modes.
-              if( gOsinfoW.getOSLegacy().ToString()=="Vista")
+              if( gOsinfoW.getOSName()=="Vista")
                  UniGridHor.Columns=19;
             
              // Pack URIs point at resources built into the application assembly; a missing file
@@ -90,7 +90,7 @@ namespace LightPenIII
               // Transparent mode: the normal whiteboard and paging icons come back, and the canvas
               // is made see-through so the screen below shows.
               GetOsInfo gOsinfoW=new GetOsInfo();
-             if(gOsinfoW.getOSLegacy().ToString()=="Vista")
+             if(gOsinfoW.getOSName()=="Vista")
                   UniGridHor.Columns=18;
              
              btn_WhiteBoard_IconHor.Source = new BitmapImage(new Uri("pack://application:,,,/resources/Icon/BTN_WB.png"));
@@ -108,7 +108,7 @@ namespace LightPenIII
              
             // This check runs after the keyboard button is made visible, so on Vista the button
             // ends up collapsed even in transparent mode.
-            if( gOsinfoW.getOSLegacy().ToString()=="Vista")
+            if( gOsinfoW.getOSName()=="Vista")
               btn_OSKHor.Visibility = System.Windows.Visibility.Collapsed;
             
             }

@@ -73,7 +73,7 @@ Main application class.
                                 osinfo = new GetOsInfo();
                                 // Vista gets a 20 px vertical margin and other systems get 8 px.
                                 // Otherwise the two branches are the same.
-                                if (osinfo.getOSLegacy().ToString() == "Vista")
+                                if (osinfo.getOSName() == "Vista")
                                 {
                                     if (ToolbarFakeBorder.HorizontalAlignment == System.Windows.HorizontalAlignment.Right)
                                     {
@@ -117,7 +117,7 @@ Main application class.
                                     osinfo = new GetOsInfo();
                                     // On XP or a 64-bit OS, the panel is pushed right by the full
                                     // toolbar width in both alignments.
-                                    if (osinfo.getOSLegacy().ToString() == "XP" || osinfo.getOSArchitectureLegacy() == 64)
+                                    if (osinfo.getOSName() == "XP" || osinfo.getOSArchitecture() == 64)
                                     {
                                         popDrawingTool.HorizontalOffset = mainToolbar.Width;
                                         popDrawingTool.VerticalOffset = 0;
@@ -134,7 +134,7 @@ Main application class.
                                 else
                                 {
                                     osinfo = new GetOsInfo();
-                                    if (osinfo.getOSLegacy().ToString() == "XP" || osinfo.getOSArchitectureLegacy() == 64)
+                                    if (osinfo.getOSName() == "XP" || osinfo.getOSArchitecture() == 64)
                                     {
                                         popDrawingTool.HorizontalOffset = mainToolbar.Width;
                                         popDrawingTool.VerticalOffset = 0;
@@ -183,7 +183,7 @@ Main application class.
                             if (ToolbarRealBorderHor.IsVisible == true)
                             {
                                 GetOsInfo osinfo = new GetOsInfo();
-                                if (osinfo.getOSLegacy().ToString() == "Vista")
+                                if (osinfo.getOSName() == "Vista")
                                 {
                                     if (ToolbarFakeBorder.HorizontalAlignment == System.Windows.HorizontalAlignment.Right)
                                     {
@@ -216,7 +216,7 @@ Main application class.
                                 if (ToolbarFakeBorder.HorizontalAlignment == System.Windows.HorizontalAlignment.Right)
                                 {
                                     GetOsInfo osinfo = new GetOsInfo();
-                                    if (osinfo.getOSLegacy().ToString() == "XP" || osinfo.getOSArchitectureLegacy() == 64)
+                                    if (osinfo.getOSName() == "XP" || osinfo.getOSArchitecture() == 64)
                                     {
                                         popDrawingTool.HorizontalOffset = mainToolbar.Width;
                                         popDrawingTool.VerticalOffset = 0;
@@ -231,7 +231,7 @@ Main application class.
                                 else
                                 {
                                     GetOsInfo osinfo = new GetOsInfo();
-                                    if (osinfo.getOSLegacy().ToString() == "XP" || osinfo.getOSArchitectureLegacy() == 64)
+                                    if (osinfo.getOSName() == "XP" || osinfo.getOSArchitecture() == 64)
                                     {
                                         popDrawingTool.HorizontalOffset = mainToolbar.Width;
                                         popDrawingTool.VerticalOffset = 0;

@@ -58,7 +58,7 @@ namespace LightPenIII
                                 GetOsInfo getInfo = new GetOsInfo();
                                 // Vista uses a slightly different vertical offset from the other
                                 // systems.
-                                if (getInfo.getOSLegacy().ToString() == "Vista")
+                                if (getInfo.getOSName() == "Vista")
                                 {
                                     if (ToolbarFakeBorder.HorizontalAlignment == System.Windows.HorizontalAlignment.Right)
                                     {
@@ -96,7 +96,7 @@ namespace LightPenIII
                                     // width to the right whatever the alignment. Elsewhere it
                                     // opens to the left of a right-aligned toolbar, or just past
                                     // the button for a left-aligned one.
-                                    if (getInfo.getOSLegacy().ToString() == "XP" || getInfo.getOSArchitectureLegacy() == 64)
+                                    if (getInfo.getOSName() == "XP" || getInfo.getOSArchitecture() == 64)
                                     {
                                         popWidth.HorizontalOffset = mainToolbar.Width;
                                         popWidth.VerticalOffset = 0;
@@ -110,7 +110,7 @@ namespace LightPenIII
                                 else
                                 {
                                     GetOsInfo getInfo = new GetOsInfo();
-                                    if (getInfo.getOSLegacy().ToString() == "XP" || getInfo.getOSArchitectureLegacy() == 64)
+                                    if (getInfo.getOSName() == "XP" || getInfo.getOSArchitecture() == 64)
                                     {
                                         popWidth.HorizontalOffset = mainToolbar.Width;
                                         popWidth.VerticalOffset = 0;
@@ -155,7 +155,7 @@ namespace LightPenIII
                     if (ToolbarRealBorderHor.IsVisible == true)
                     {
                         GetOsInfo getInfo = new GetOsInfo();
-                        if (getInfo.getOSLegacy().ToString() == "Vista")
+                        if (getInfo.getOSName() == "Vista")
                         {
                             if (ToolbarFakeBorder.HorizontalAlignment == System.Windows.HorizontalAlignment.Right)
                             {
@@ -187,7 +187,7 @@ namespace LightPenIII
                         if (ToolbarFakeBorder.HorizontalAlignment == System.Windows.HorizontalAlignment.Right)
                         {
                             GetOsInfo getInfo = new GetOsInfo();
-                            if (getInfo.getOSLegacy().ToString() == "XP" || getInfo.getOSArchitectureLegacy() == 64)
+                            if (getInfo.getOSName() == "XP" || getInfo.getOSArchitecture() == 64)
                             {
                                 popWidth.HorizontalOffset = mainToolbar.Width;
                                 popWidth.VerticalOffset = 0;
@@ -201,7 +201,7 @@ namespace LightPenIII
                         else
                         {
                             GetOsInfo getInfo = new GetOsInfo();
-                            if (getInfo.getOSLegacy().ToString() == "XP" || getInfo.getOSArchitectureLegacy() == 64)
+                            if (getInfo.getOSName() == "XP" || getInfo.getOSArchitecture() == 64)
                             {
                                 popWidth.HorizontalOffset = mainToolbar.Width;
                                 popWidth.VerticalOffset = 0;
@@ -593,7 +593,7 @@ namespace LightPenIII
                 btn_CurtainHor.IsEnabled = false;
                 btn_Spotlight.IsEnabled = false;
                 btn_Curtain.IsEnabled = false;
-                if (getInfo.getOSLegacy() != "XP")
+                if (getInfo.getOSName() != "XP")
                 {
                     System.Threading.Thread.Sleep(200);
                 }

@@ -7,7 +7,7 @@ namespace LightPenIII
     /// user32 calls: the on-screen keyboard's window for Save, and SetWindowPos for the window's
     /// TimerClock.
     /// </summary>
-    public static class NaWin32
+    public static class NativeWin32
     {
         [DllImport("user32.dll", CharSet = CharSet.Unicode)]
         public static extern IntPtr FindWindow(string lpClassName, string lpWindowName);
