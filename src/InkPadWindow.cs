@@ -52,7 +52,7 @@ Main application class.
                             IsEditorBarOpen = false;
                             popWidth.IsOpen = false;
                         }
-                        CurrentMode = 9;
+                        CurrentMode = (int)EditingModeId.DrawingTool;
                        TimerClock.Stop();
                         //Pull the the pen width to current width 
                         inkCanv_draw.DefaultDrawingAttributes.Width = inkCanv_draw.DefaultDrawingAttributes.Height = InkCanvasStatus.CurrentPenWidth;
@@ -172,7 +172,7 @@ Main application class.
                             IsEditorBarOpen = false;
                             popWidth.IsOpen = false;
                         }
-                        CurrentMode = 9;
+                        CurrentMode = (int)EditingModeId.DrawingTool;
                         TimerClock.Stop();
                         //Pull the the pen width to current width 
                         inkCanv_draw.DefaultDrawingAttributes.Width = inkCanv_draw.DefaultDrawingAttributes.Height = InkCanvasStatus.CurrentPenWidth;

@@ -373,7 +373,7 @@ namespace LightPenIII
         {
 
             // Choosing a colour ends the mouse hook and switches the canvas back to ink.
-            CurrentMode = 6;
+            CurrentMode = (int)EditingModeId.CustomPen;
 
             MouseHook.UnhookWindowsHookEx(MouseHook._hookID);
             //Clear selection
@@ -536,7 +536,7 @@ namespace LightPenIII
 
         private void btn_Eraser_Click(object sender, RoutedEventArgs e)
         {
-            CurrentMode = 10;
+            CurrentMode = (int)EditingModeId.PointEraser;
             //Clear selection
             if (adornerLayer != null)
             {
@@ -635,7 +635,7 @@ namespace LightPenIII
         private void btn_EditorBar_Click(object sender, RoutedEventArgs e)
         {
             popWidth.IsOpen = popDrawingTool.IsOpen = false;
-            CurrentMode = 11;
+            CurrentMode = (int)EditingModeId.EditorTool;
             if (inkCanv_draw.DefaultDrawingAttributes.IsHighlighter)
             {
                 btn_MarkerPen.IsChecked = true;
@@ -712,7 +712,7 @@ namespace LightPenIII
 
         private void btn_Select_Click(object sender, RoutedEventArgs e)
         {
-            CurrentMode = 13;
+            CurrentMode = (int)EditingModeId.SelectionTool;
             inkCanv_draw.IsEnabled = true;
             borderImage.Opacity = 0.01;
 
@@ -732,7 +732,7 @@ namespace LightPenIII
 
         private void btn_Rotation_Click(object sender, RoutedEventArgs e)
         {
-            CurrentMode = 14;
+            CurrentMode = (int)EditingModeId.Rotation;
             //Clear selection
             if (adornerLayer != null)
             {
