@@ -34,7 +34,6 @@ namespace LightPenIII
                         }
                         //取消前者繪圖 釋放Mouse
                         ClickCount = 0;
-                        ClickCount = 0;
                         inkCanv_shape.Children.Remove(elips);
                         inkCanv_shape.Children.Remove(rectangle);
                         inkCanv_shape.Children.Remove(triangle01);
@@ -421,7 +420,6 @@ namespace LightPenIII
         public void SaveBackGround()
         {
             GetOsInfo os1 = new GetOsInfo();
-            os1.getOSName();
             //取消前者繪圖 釋放Mouse
             ClickCount = 0;
             inkCanv_shape.Children.Remove(elips);

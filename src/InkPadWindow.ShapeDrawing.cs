@@ -90,8 +90,7 @@ namespace LightPenIII
 
                 // The preview uses the current ink colour at half alpha. The committed stroke uses
                 // the full ink colour.
-                int opacity = 128;
-                Color clr = Color.FromArgb((byte)opacity, (byte)inkCanv_draw.DefaultDrawingAttributes.Color.R, (byte)inkCanv_draw.DefaultDrawingAttributes.Color.G, (byte)inkCanv_draw.DefaultDrawingAttributes.Color.B);
+                Color clr = Color.FromArgb(128, inkCanv_draw.DefaultDrawingAttributes.Color.R, inkCanv_draw.DefaultDrawingAttributes.Color.G, inkCanv_draw.DefaultDrawingAttributes.Color.B);
 
 
                 // The cases match the ShapeStyle text exactly. A style with any other name gets no
@@ -192,7 +191,7 @@ namespace LightPenIII
                 if (ClickCount == 0)
                 {
                     SolidColorBrush  ENormalBrush = new SolidColorBrush();
-                    ENormalBrush.Color = Color.FromArgb((byte)125, (byte)255, (byte)45, (byte)45);
+                    ENormalBrush.Color = Color.FromArgb(125, 255, 45, 45);
                     ShapeCenter = new Ellipse();
 
                     ShapeCenter.Stroke = ENormalBrush;
@@ -210,7 +209,7 @@ namespace LightPenIII
 
 
                 SolidColorBrush SND = new SolidColorBrush();
-                SND.Color = Color.FromArgb((byte)125, (byte)255, (byte)45, (byte)45);
+                SND.Color = Color.FromArgb(125, 255, 45, 45);
                 SecondptE = new Ellipse();
 
                 SecondptE.Stroke = SND;
@@ -244,8 +243,7 @@ namespace LightPenIII
         {
             base.OnMouseMove(args);
 
-            Point pMove = new Point(0, 0);
-            pMove = args.GetPosition(inkCanv_draw);
+            Point pMove = args.GetPosition(inkCanv_draw);
 
             // Only X is clamped, to one less than the screen width; Y passes through. On an
             // extended window that is the first non-primary screen, the one the window is on. For
@@ -453,10 +451,6 @@ namespace LightPenIII
 
                         break;
                     case "Line":
-                        double linewidth = pMove.X;
-                        double lineheight = pMove.Y;
-                        double pCenterwidth = ptCenter.X;
-                        double pCenterheight = ptCenter.Y;
                         line.X1 = ptCenter.X;
                         line.X2 = pMove.X;
                         line.Y1 = ptCenter.Y;
@@ -477,10 +471,9 @@ namespace LightPenIII
         {
             CloseAllMenu();
             base.OnMouseUp(args);
-            Point pUp = new Point(0, 0);
             // This position is taken without the width clamp used in OnMouseMove, so the
             // rectangle, triangle and line strokes end at the raw release point.
-            pUp = args.GetPosition(inkCanv_draw);
+            Point pUp = args.GetPosition(inkCanv_draw);
             // Only a left-button release after exactly one press commits the shape. Any other
             // release leaves isDrawing, ClickCount and the previews as they are.
             if (isDrawing == true && args.ChangedButton == MouseButton.Left && ClickCount == 1)

@@ -125,7 +125,6 @@ Main application class.
                                     else
                                     {
                                         popDrawingTool.VerticalOffset = 0;
-                                        popDrawingTool.VerticalOffset = 0;
                                         // The offset is the negative of the panel's width, which
                                         // puts it to the left of the right-aligned toolbar.
                                         popDrawingTool.HorizontalOffset = -popDrawingTool.Width;
@@ -223,7 +222,6 @@ Main application class.
                                     }
                                     else
                                     {
-                                        popDrawingTool.VerticalOffset = 0;
                                         popDrawingTool.VerticalOffset = 0;
                                         popDrawingTool.HorizontalOffset = -popDrawingTool.Width;
                                     }

@@ -545,8 +545,6 @@ namespace LightPenIII
 
             changeEraserSize();
 
-            InkCanvasStatus.EditingMode = InkCanvasEditingMode.Ink;
-            // The value set last is EraseByPoint, so that is the mode that applies.
             InkCanvasStatus.EditingMode = InkCanvasEditingMode.EraseByPoint;
 
             // Leaving shape drawing resets every piece of shape state, so a half-placed shape does
