@@ -128,8 +128,8 @@ namespace LightPenIII
                                         // that lands in the catch below. The same value is taken
                                         // off both width and height: a 1024x768 canvas with margin
                                         // 4 gives 1020x764.
-                                        int Clearsave = int.Parse(inkCanv_draw.Margin.Left.ToString());
-                                        RenderTargetBitmap rtb = new RenderTargetBitmap((int)inkCanv_draw.ActualWidth - Clearsave, (int)inkCanv_draw.ActualHeight - Clearsave, 0, 0, PixelFormats.Default);
+                                        int marginLeft = int.Parse(inkCanv_draw.Margin.Left.ToString());
+                                        RenderTargetBitmap rtb = new RenderTargetBitmap((int)inkCanv_draw.ActualWidth - marginLeft, (int)inkCanv_draw.ActualHeight - marginLeft, 0, 0, PixelFormats.Default);
                                         rtb.Render(inkCanv_draw);
 
                                         // An index outside 1–6 writes nothing, leaving an empty
@@ -320,8 +320,8 @@ namespace LightPenIII
 
                                 // Same margin trim as in the other branch: width and height both
                                 // lose the left margin.
-                                int Clearsave = int.Parse(inkCanv_draw.Margin.Left.ToString());
-                                RenderTargetBitmap rtb = new RenderTargetBitmap((int)inkCanv_draw.ActualWidth - Clearsave, (int)inkCanv_draw.ActualHeight - Clearsave, 0, 0, PixelFormats.Default);
+                                int marginLeft = int.Parse(inkCanv_draw.Margin.Left.ToString());
+                                RenderTargetBitmap rtb = new RenderTargetBitmap((int)inkCanv_draw.ActualWidth - marginLeft, (int)inkCanv_draw.ActualHeight - marginLeft, 0, 0, PixelFormats.Default);
                                 rtb.Render(inkCanv_draw);
                                 switch (dlg.FilterIndex)
                                 {
@@ -480,13 +480,13 @@ namespace LightPenIII
                     try
                     {
                         // FileMode.Create truncates any earlier screen.BMP.
-                        using (FileStream fs = new FileStream(Docfile + @"\screen.BMP", FileMode.Create, FileAccess.Write))
+                        using (FileStream fs = new FileStream(DocumentsFolder + @"\screen.BMP", FileMode.Create, FileAccess.Write))
                         {
                             {
                                 // The render size is the canvas size minus the left margin on both
                                 // axes, as in the save button.
-                                int Clearsave = int.Parse(inkCanv_draw.Margin.Left.ToString());
-                                RenderTargetBitmap rtb = new RenderTargetBitmap((int)inkCanv_draw.ActualWidth - Clearsave, (int)inkCanv_draw.ActualHeight - Clearsave, 0, 0, PixelFormats.Default);
+                                int marginLeft = int.Parse(inkCanv_draw.Margin.Left.ToString());
+                                RenderTargetBitmap rtb = new RenderTargetBitmap((int)inkCanv_draw.ActualWidth - marginLeft, (int)inkCanv_draw.ActualHeight - marginLeft, 0, 0, PixelFormats.Default);
                                 rtb.Render(inkCanv_draw);
                                 BmpBitmapEncoder encoder = new BmpBitmapEncoder();
                                 encoder.Frames.Add(BitmapFrame.Create(rtb));

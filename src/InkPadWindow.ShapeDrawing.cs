@@ -208,12 +208,12 @@ namespace LightPenIII
 
 
 
-                SolidColorBrush SND = new SolidColorBrush();
-                SND.Color = Color.FromArgb(125, 255, 45, 45);
+                SolidColorBrush secondPointBrush = new SolidColorBrush();
+                secondPointBrush.Color = Color.FromArgb(125, 255, 45, 45);
                 SecondptE = new Ellipse();
 
-                SecondptE.Stroke = SND;
-                SecondptE.Fill = SND;
+                SecondptE.Stroke = secondPointBrush;
+                SecondptE.Fill = secondPointBrush;
                 SecondptE.StrokeThickness = 4;
                 SecondptE.Width = 10;
                 SecondptE.Height = 10;

@@ -69,7 +69,7 @@ namespace LightPenIII
         private readonly string ObjectTitle = "Rotation";
         private readonly string SelectLoadImage = "Select a background picture";
         // The folder that SaveBackGround writes screen.BMP into.
-        private readonly string Docfile = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
+        private readonly string DocumentsFolder = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
 
         #endregion
 

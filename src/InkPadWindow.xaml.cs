@@ -247,13 +247,13 @@ namespace LightPenIII
             AddColor(System.Windows.Media.Color.FromRgb(0, 0, 0));
             // The palette is the five greys above followed by 13 fully saturated hues, 18 buttons
             // in all.
-            int si = 13;
-            for (int i = 0; i < si; i++)
+            int hueCount = 13;
+            for (int i = 0; i < hueCount; i++)
             {
                 // Hue runs from 0 to 0.9 rather than 0 to 1, so the last swatch stops short of red
                 // and red is not repeated. With 13 steps each step is 0.075; for example, i = 2
                 // gives h = 0.15.
-                double h = 0.9 * i / (si - 1);
+                double h = 0.9 * i / (hueCount - 1);
                 System.Windows.Media.Color c = HsvToColor(h, 1.0, 1.0);
                 AddColor(c);
             }
@@ -272,10 +272,10 @@ namespace LightPenIII
             AddColorHor(System.Windows.Media.Color.FromRgb(128, 128, 128));
             AddColorHor(System.Windows.Media.Color.FromRgb(64, 64, 64));
             AddColorHor(System.Windows.Media.Color.FromRgb(0, 0, 0));
-            int si = 13;
-            for (int i = 0; i < si; i++)
+            int hueCount = 13;
+            for (int i = 0; i < hueCount; i++)
             {
-                double h = 0.9 * i / (si - 1);
+                double h = 0.9 * i / (hueCount - 1);
                 System.Windows.Media.Color c = HsvToColor(h, 1.0, 1.0);
                 AddColorHor(c);
             }
@@ -355,7 +355,7 @@ namespace LightPenIII
             b.BorderBrush = Brushes.Transparent;
             // Every swatch shares one handler, which takes its colour from the button's own
             // background.
-            b.Click += new RoutedEventHandler(b_Click);
+            b.Click += new RoutedEventHandler(ColorSwatch_Click);
             ugColors.Children.Add(b);
         }
 
@@ -365,11 +365,11 @@ namespace LightPenIII
             b.Background = new SolidColorBrush(c);
             b.Foreground = Brushes.Transparent;
             b.BorderBrush = Brushes.Transparent;
-            b.Click += new RoutedEventHandler(b_Click);
+            b.Click += new RoutedEventHandler(ColorSwatch_Click);
             ugColorsHor.Children.Add(b);
         }
 
-        private void b_Click(object sender, RoutedEventArgs e)
+        private void ColorSwatch_Click(object sender, RoutedEventArgs e)
         {
 
             // Choosing a colour ends the mouse hook and switches the canvas back to ink.
